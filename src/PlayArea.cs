@@ -586,10 +586,10 @@ using UnityEngine.UI;
             TaskAlert.enabled = true;
 
 
-            // Mission art arrays are indexed by ParkingPlace - 2, so entry 0 belongs to level 2.
-            LevelAnimImg.texture = LevelAnimT[PlayerPrefs.GetInt("ParkingPlace")-2];
-            LevelNorawimg.texture = LevelNoText[PlayerPrefs.GetInt("ParkingPlace") - 2];
-            MissionNoImg.texture = MissionNoT[PlayerPrefs.GetInt("ParkingPlace") - 2];
+            // Mission art arrays are indexed by ParkingPlace - 1, so entry 0 belongs to level 1.
+            LevelAnimImg.texture = LevelAnimT[PlayerPrefs.GetInt("ParkingPlace")-1];
+            LevelNorawimg.texture = LevelNoText[PlayerPrefs.GetInt("ParkingPlace") - 1];
+            MissionNoImg.texture = MissionNoT[PlayerPrefs.GetInt("ParkingPlace") - 1];
 
             if (PlayerPrefs.GetInt("ParkingPlace") == 1)
             {
