@@ -108,6 +108,11 @@ public static class Host
         {
             Console.WriteLine("cannot: " + line + " (" + e.Message + ")");
         }
+        catch (Exception e)
+        {
+            // The game's own exception, logged as Unity logs it.
+            PlayerLoop.LogException(e);
+        }
     }
 
     static float Number(string s) => float.Parse(s, CultureInfo.InvariantCulture);
@@ -124,14 +129,7 @@ public static class Host
             MethodInfo m = script.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance, Type.EmptyTypes);
             if (m != null)
             {
-                try
-                {
-                    m.Invoke(script, BindingFlags.DoNotWrapExceptions, null, null, null);
-                }
-                catch (Exception e)
-                {
-                    PlayerLoop.LogException(e);
-                }
+                m.Invoke(script, BindingFlags.DoNotWrapExceptions, null, null, null);
                 return;
             }
         }
@@ -178,10 +176,10 @@ public static class Host
     static void Show(GameObject o)
     {
         Console.WriteLine(o.name + " tag=" + o.tag + " position=" + o.transform.position + " rotation=" + o.transform.rotation + " parent=" + Text(o.transform.parent));
-        foreach (Component c in o.GetComponents<Component>().Where(c => !(c is Transform)))
+        foreach (Component c in o.GetComponents<Component>().Where(c => c.GetType() != typeof(Transform)))
         {
             var values = new List<string>();
-            for (Type t = c.GetType(); t != typeof(Component); t = t.BaseType)
+            for (Type t = c.GetType(); t != typeof(Component) && t != typeof(Transform); t = t.BaseType)
             {
                 const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly;
                 values.AddRange(t.GetFields(flags).Select(f => f.Name + "=" + Text(f.GetValue(c))));

@@ -224,7 +224,7 @@ static class Scenes
     }
 
     /// <summary>A UI object: its transform is a RectTransform.</summary>
-    static T UI<T>(string name, Transform parent) where T : Component
+    static T UI<T>(string name, Transform parent) where T : Component, new()
     {
         var o = new GameObject(name, typeof(RectTransform));
         o.transform.parent = parent;
@@ -232,7 +232,7 @@ static class Scenes
     }
 
     /// <summary>A mesh with a collider: a hole, a road piece, a marker, a load.</summary>
-    static GameObject Piece<T>(string name, string tag, Transform parent) where T : Collider
+    static GameObject Piece<T>(string name, string tag, Transform parent) where T : Collider, new()
     {
         GameObject o = Obj(name, parent);
         o.tag = tag;

@@ -7,7 +7,7 @@ using UnityEngine;
 public class CarCamera : MonoBehaviour
 {
 	public float height, distance, angle;
-	public Transform target;
+	Transform target;
 
 	/// <summary>
 	/// Takes the truck stored in "MySnowTruck" as the target.

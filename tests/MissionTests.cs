@@ -205,8 +205,8 @@ public class MissionTests : GameTest
         Assert.True(Shown("TakeSnow_L1"));
         Play("wait 1.02");
         Assert.Equal(6, PlayerPrefs.GetInt("MySnowTruck"));
-        Assert.Equal(Area.UserCar[6].transform, Area.Jscript.target);
         Assert.Equal("(-0.67, -3.6, 30.1)", Area.UserCar[6].transform.position.ToString());
+        Assert.Equal("(0.27, -3.2, 30.44)", Find("MainCamera").transform.position.ToString());
         Play("ground Snow_Plow_7 TakeSnow_L1", "wait 0.02", "ground Snow_Plow_7 ParkPlace_L1", "wait 0.02");
         Assert.True(Area.LevelCompleted.enabled);
     }
@@ -233,7 +233,8 @@ public class MissionTests : GameTest
         PlayerPrefs.SetInt("unlockLevel", 15);
         Play("click MainCamera level15", "click MainCamera TaskCancelClick", "hit Snow_Plow_5 Handle_1");
         Assert.Equal(4, PlayerPrefs.GetInt("MySnowTruck"));
-        Assert.Equal(Area.UserCar[4].transform, Area.Jscript.target);
+        Play("wait 0.02");
+        Assert.True((Find("MainCamera").transform.position - Area.UserCar[4].transform.position).magnitude < 1.1f);
         Assert.True(Truck(4).enabled);
         Assert.Null(Area.UserCar[4].GetComponent<SnowContainer>());
         Assert.Equal("Bucket_2", Find("Handle_1").transform.parent.name);

@@ -107,11 +107,7 @@ namespace UnityEngine
         public GameObject gameObject { get; }
     }
 
-    public class Renderer : Behaviour
-    {
-    }
-
-    public class MeshRenderer : Renderer
+    public class MeshRenderer : Behaviour
     {
     }
 

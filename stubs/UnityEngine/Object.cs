@@ -27,11 +27,6 @@ namespace UnityEngine
                 obj.destroyed = true;
             }
         }
-
-        public override string ToString()
-        {
-            return name;
-        }
     }
 
     public class Component : Object
@@ -65,10 +60,6 @@ namespace UnityEngine
             transform = components.Contains(typeof(RectTransform)) ? new RectTransform() : new Transform();
             Attach(transform);
             PlayerLoop.objects.Add(this);
-            foreach (Type type in components.Where(t => t != typeof(RectTransform)))
-            {
-                AddComponent(type);
-            }
         }
 
         public string tag { get; set; } = "Untagged";
@@ -104,11 +95,9 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
-
-        public Component AddComponent(Type type)
+        public T AddComponent<T>() where T : Component, new()
         {
-            var c = (Component)Activator.CreateInstance(type);
+            var c = new T();
             Attach(c);
             if (!PlayerLoop.loading && c is MonoBehaviour mb)
             {

@@ -19,16 +19,12 @@ namespace UnityEngine.UI
         public string text { get; set; } = "";
     }
 
-    public class Selectable : Behaviour
+    public class Button : Behaviour
     {
         public bool interactable { get; set; } = true;
     }
 
-    public class Button : Selectable
-    {
-    }
-
-    public class Slider : Selectable
+    public class Slider : Behaviour
     {
         float current;
 
