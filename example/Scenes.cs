@@ -192,7 +192,7 @@ static class Scenes
         for (int level = 1; level <= 15; level++)
         {
             Transform root = Obj("Level" + level, play.LevelBlocks).transform;
-            foreach (string entry in Blocks[level - 1].Split('|').Where(e => e != ""))
+            foreach (string entry in Blocks[level - 1].Split('|', System.StringSplitOptions.RemoveEmptyEntries))
             {
                 string[] p = entry.Split(':');
                 Piece<BoxCollider>(p[0], p.Length > 1 ? p[1] : p[0].Contains("_L") ? p[0].Split("_L")[0] : "Untagged", root);
