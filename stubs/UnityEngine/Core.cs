@@ -182,15 +182,16 @@ namespace UnityEngine
             Time.deltaTime = FrameTime * Time.timeScale;
             clock += Time.deltaTime;
             Starts();
-            foreach (MonoBehaviour mb in Behaviours().Where(Runs))
+            List<MonoBehaviour> behaviours = Behaviours();
+            foreach (MonoBehaviour mb in behaviours.Where(Runs))
             {
                 Call(mb, "Update");
             }
-            foreach (MonoBehaviour mb in Behaviours().Where(Runs))
+            foreach (MonoBehaviour mb in behaviours.Where(Runs))
             {
                 Call(mb, "LateUpdate");
             }
-            foreach (MonoBehaviour mb in Behaviours().Where(mb => mb.gameObject.activeInHierarchy))
+            foreach (MonoBehaviour mb in behaviours.Where(mb => mb && mb.gameObject.activeInHierarchy))
             {
                 foreach (Coroutine c in mb.coroutines.ToList())
                 {
