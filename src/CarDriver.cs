@@ -126,10 +126,15 @@ public class CarDriver : MonoBehaviour
             if (speed <= topSpeed)
             {
 
-                // Still rolling backwards while forward is held, so it brakes first and only adds
-                // drive torque once the wheel stops going backwards.
+                // Still rolling backwards while forward is held, so it brakes with no drive torque
+                // and only adds drive torque once the wheel stops going backwards.
                 if (currentSpeed < 0)
                 {
+                    RearLeftWheel.motorTorque = 0f;
+                    RearRightWheel.motorTorque = 0f;
+                    FrontLeftWheel.motorTorque = 0f;
+                    FrontRightWheel.motorTorque = 0f;
+
                     RearLeftWheel.brakeTorque = decellarationSpeed;
                     RearRightWheel.brakeTorque = decellarationSpeed;
                     FrontLeftWheel.brakeTorque = decellarationSpeed;
@@ -190,6 +195,11 @@ public class CarDriver : MonoBehaviour
                 // only then applies reverse torque.
                 if (currentSpeed > 0)
                 {
+                    RearLeftWheel.motorTorque = 0f;
+                    RearRightWheel.motorTorque = 0f;
+                    FrontLeftWheel.motorTorque = 0f;
+                    FrontRightWheel.motorTorque = 0f;
+
                     RearLeftWheel.brakeTorque = decellarationSpeed;
                     RearRightWheel.brakeTorque = decellarationSpeed;
                     FrontLeftWheel.brakeTorque = decellarationSpeed;
@@ -208,8 +218,8 @@ public class CarDriver : MonoBehaviour
                     FrontLeftWheel.motorTorque = revMaxTroque * -1; ;
                     FrontRightWheel.motorTorque = revMaxTroque * -1; ;
 
-                    // Unlike the forward push, the reverse push runs along the local up axis.
-                    rb.AddForce(transform.up * (revMaxTroque * -1));
+                    // Mirror of the forward push: back along the local right axis.
+                    rb.AddForce(transform.right * (revMaxTroque * -1));
 
 
                 }

@@ -50,6 +50,7 @@ using UnityEngine.UI;
         public Button Left;
         public Button Right;
         int PLR;
+        int playedLevel;
 
         // TIME
         public Text timer;
@@ -438,10 +439,8 @@ using UnityEngine.UI;
             Pause.enabled = false;
             SelectLevel.enabled = false;
             
-            // Steps ParkingPlace back by one before rebuilding, so the value it held after the
-            // round decides which level is replayed.
-            int i = PlayerPrefs.GetInt("ParkingPlace");
-            PlayerPrefs.SetInt("ParkingPlace", i - 1);
+            // Puts back the level that the round played, as ParkingPlace may have moved on after it.
+            PlayerPrefs.SetInt("ParkingPlace", playedLevel);
  
             Levels();
 
@@ -591,6 +590,7 @@ using UnityEngine.UI;
             LevelNorawimg.texture = LevelNoText[PlayerPrefs.GetInt("ParkingPlace") - 1];
             MissionNoImg.texture = MissionNoT[PlayerPrefs.GetInt("ParkingPlace") - 1];
 
+            playedLevel = PlayerPrefs.GetInt("ParkingPlace");
             if (PlayerPrefs.GetInt("ParkingPlace") == 1)
             {
                 // Puts the shared hole material back to its original texture with the Standard
@@ -1099,6 +1099,8 @@ using UnityEngine.UI;
 
             UserCar[(PlayerPrefs.GetInt("MySnowTruck"))].GetComponent<CarDriver>().ParkPlace = true;
             UserCar[(PlayerPrefs.GetInt("MySnowTruck"))].GetComponent<CarDriver>().TakeSnow = true;
+            // Level 9 leaves vehicle 4's driver off; the truck of this round drives again.
+            UserCar[(PlayerPrefs.GetInt("MySnowTruck"))].GetComponent<CarDriver>().enabled = true;
 
             // The loaded handle objects are found by tag and reset per level. Whether the load
             // mesh starts visible depends on the level: it is visible on level 2 and hidden on
@@ -1155,7 +1157,10 @@ using UnityEngine.UI;
                 UserCar[4].transform.rotation = Quaternion.Euler(355, 215, 0);
                 UserCar[4].GetComponent<CarDriver>().enabled = false;
 
-                UserCar[4].AddComponent<SnowContainer>();
+                if (!UserCar[4].GetComponent<SnowContainer>())
+                {
+                    UserCar[4].AddComponent<SnowContainer>();
+                }
 
 
             }

@@ -182,7 +182,10 @@ public class MissionTests : GameTest
     [Fact]
     public void DumpTruckTipsItsLoadIntoTheHoleInLevelSeven()
     {
-        StartLevel(7);
+        // Level 9 turns truck 4's driver off; level 7 drives that truck.
+        StartLevel(9);
+        Play("click MainCamera PauseClick", "click MainCamera SelectLevelClick", "click MainCamera level7", "click MainCamera TaskCancelClick", "wait 0.02");
+        Assert.True(Truck(4).enabled);
         Assert.False(Find("Handle_5").GetComponent<CapsuleCollider>().enabled);
         Play("ground Snow_Plow_5 TakeSnow_L7", "wait 0.02");
         Assert.Equal("(-2.68, -2.31, -7.32)", Area.UserCar[4].transform.position.ToString());
