@@ -38,7 +38,7 @@ public class SelectCar : MonoBehaviour {
 		yield return new WaitForSeconds (0.1f);
 
 		GameObject go1=GameObject.Find("Add");
-		GoogleMobileAdsDemoScript add=go1.GetComponent<GoogleMobileAdsDemoScript>() as GoogleMobileAdsDemoScript;
+		GoogleMobileAdsDemoScript add=go1.GetComponent<GoogleMobileAdsDemoScript>();
 		add.showB();
 	}
 	void Update () {
@@ -50,7 +50,7 @@ public class SelectCar : MonoBehaviour {
 		// sound1 == 1 means music is muted, and the same flag silences button clicks.
 		if (sound!=1) {
 			GameObject go = GameObject.Find ("forSound");
-			BGSound bg=go.GetComponent<BGSound>()as BGSound;
+			BGSound bg=go.GetComponent<BGSound>();
 			bg.BTEffect();
 		}
 
@@ -60,7 +60,7 @@ public class SelectCar : MonoBehaviour {
 		ClickSound ();
 		GameObject go1=GameObject.Find("Add");
 		
-		GoogleMobileAdsDemoScript add=go1.GetComponent<GoogleMobileAdsDemoScript>() as GoogleMobileAdsDemoScript;
+		GoogleMobileAdsDemoScript add=go1.GetComponent<GoogleMobileAdsDemoScript>();
 		add.MoreGamesLink ();
 	}
 	public void Play()
@@ -79,7 +79,7 @@ public class SelectCar : MonoBehaviour {
 		ClickSound ();
 		GameObject go1=GameObject.Find("Add");
 		
-		GoogleMobileAdsDemoScript add=go1.GetComponent<GoogleMobileAdsDemoScript>() as GoogleMobileAdsDemoScript;
+		GoogleMobileAdsDemoScript add=go1.GetComponent<GoogleMobileAdsDemoScript>();
 
 		add.RateUsLink ();
 	}
@@ -91,7 +91,7 @@ public class SelectCar : MonoBehaviour {
 		if(sound1==0) {
 
 			GameObject go = GameObject.Find ("forSound");
-			BGSound bg=go.GetComponent<BGSound>()as BGSound;
+			BGSound bg=go.GetComponent<BGSound>();
 			bg.bgStop();
 			bg.playAreaStop();
 			MusicOnOff.texture=MusicT[0];
@@ -100,7 +100,7 @@ public class SelectCar : MonoBehaviour {
 			PlayerPrefs.SetInt("soundImage", 1);
 		} else {
 			GameObject go = GameObject.Find ("forSound");
-			BGSound bg=go.GetComponent<BGSound>()as BGSound;
+			BGSound bg=go.GetComponent<BGSound>();
 			bg.bgPlay();
 			bg.playAreaStop();
 			MusicOnOff.texture=MusicT[1];
@@ -116,14 +116,14 @@ public class SelectCar : MonoBehaviour {
 		if (sound!=1) {
 
 			GameObject go = GameObject.Find ("forSound");
-			BGSound bg=go.GetComponent<BGSound>()as BGSound;
+			BGSound bg=go.GetComponent<BGSound>();
 			bg.bgPlay();
 			bg.playAreaStop();
 			MusicOnOff.texture=MusicT[1];
 		} else {
 
 			GameObject go = GameObject.Find ("forSound");
-			BGSound bg=go.GetComponent<BGSound>()as BGSound;
+			BGSound bg=go.GetComponent<BGSound>();
 			bg.bgStop();
 			bg.playAreaStop();
 			MusicOnOff.texture=MusicT[0];

@@ -13,7 +13,7 @@ public class SnowContainer : MonoBehaviour {
 				Debug.Log("ssssssssssss");
 				GameObject MainCamera1=GameObject.Find("MainCamera");
 				
-				GameOver gg=MainCamera1.GetComponent<GameOver>() as GameOver;
+				GameOver gg=MainCamera1.GetComponent<GameOver>();
 				gg.gameover();
 				
 				MainCamera1.GetComponent<PlayArea>().levelUpValueSet();
@@ -25,7 +25,7 @@ public class SnowContainer : MonoBehaviour {
 				// so later hits are ignored.
 				if(PlayerPrefs.GetInt("ParkingPlace")-1==9)
 				{
-					PlayArea play=MainCamera1.GetComponent<PlayArea>()as PlayArea;
+					PlayArea play=MainCamera1.GetComponent<PlayArea>();
 					
 					play.UserCar[4].GetComponent<CarDriver>().enabled=true;
 					Destroy(GetComponent<SnowContainer>());
@@ -39,7 +39,7 @@ public class SnowContainer : MonoBehaviour {
 			if( PlayerPrefs.GetInt("GameOver") == 123)
 			{	GameObject MainCamera1=GameObject.Find("MainCamera");
 				
-				GameOver gg=MainCamera1.GetComponent<GameOver>() as GameOver;
+				GameOver gg=MainCamera1.GetComponent<GameOver>();
 				gg.gameover();
 			
 				MainCamera1.GetComponent<PlayArea>().levelUpValueSet();
@@ -68,7 +68,7 @@ public class SnowContainer : MonoBehaviour {
 				HA5.GetComponent<SnowPos>().Reset();
 				
 				GameObject MainCamera1=GameObject.Find("MainCamera");
-				PlayArea play=MainCamera1.GetComponent<PlayArea>()as PlayArea;
+				PlayArea play=MainCamera1.GetComponent<PlayArea>();
 
 				play.Jscript.StartMethod();
 				play.GetComponent<SteeringWheel>().StartMethod();
@@ -92,7 +92,7 @@ public class SnowContainer : MonoBehaviour {
 			else{
 				GameObject MainCamera1=GameObject.Find("MainCamera");
 				
-				GameOver gg=MainCamera1.GetComponent<GameOver>() as GameOver;
+				GameOver gg=MainCamera1.GetComponent<GameOver>();
 				gg.gameover();
 					
 				

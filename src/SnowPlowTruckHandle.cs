@@ -87,7 +87,7 @@ public class SnowPlowTruckHandle : MonoBehaviour {
 	{
 		GameObject MainCamera1=GameObject.Find("MainCamera");
 		
-		PlayArea play=MainCamera1.GetComponent<PlayArea>()as PlayArea;
+		PlayArea play=MainCamera1.GetComponent<PlayArea>();
 		
 		// Jscript.angle is reset to 0 after each reveal.
 		play.Jscript.angle=0;

@@ -31,22 +31,22 @@ public class collidehole : MonoBehaviour
 			// texture.
 			if(PlayerPrefs.GetInt("ParkingPlace")==7){
 				GameObject Snow5=GameObject.Find ("Snow_Plow_5");
-				CarDriver car4 =Snow5.GetComponent<CarDriver> ()as CarDriver; 
+				CarDriver car4 =Snow5.GetComponent<CarDriver>(); 
 				car4.over();
 			}
 			else if(PlayerPrefs.GetInt("ParkingPlace")==2 || PlayerPrefs.GetInt("ParkingPlace")==4){
 				GameObject Container2=GameObject.Find ("Snow_Plow_3");
-				CarDriver car2 =Container2.GetComponent<CarDriver> ()as CarDriver; 
+				CarDriver car2 =Container2.GetComponent<CarDriver>(); 
 				car2.over();
 			}
 			else if(PlayerPrefs.GetInt("ParkingPlace")==9 || PlayerPrefs.GetInt("ParkingPlace")==14){
 				GameObject Container3=GameObject.Find ("Snow_Plow_4");
-				CarDriver car3 =Container3.GetComponent<CarDriver> ()as CarDriver; 
+				CarDriver car3 =Container3.GetComponent<CarDriver>(); 
 				car3.over();
 			}
 			else if(PlayerPrefs.GetInt("ParkingPlace")==11){
 				GameObject Container1=GameObject.Find ("Snow_Plow_2");
-				CarDriver car1 =Container1.GetComponent<CarDriver> ()as CarDriver; 
+				CarDriver car1 =Container1.GetComponent<CarDriver>(); 
 				car1.over();
 			}
 		}
