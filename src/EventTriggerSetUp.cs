@@ -16,7 +16,6 @@ public class EventTriggerSetUp : MonoBehaviour
     public GameObject go;
 
 
-    [SerializeField]
     public void StartMethod()
     {
         // Started by name, so the coroutine can be stopped by name later.

@@ -85,11 +85,6 @@ namespace UnityEngine
         public static void Log(object message) => Console.WriteLine(message);
     }
 
-    [AttributeUsage(AttributeTargets.All)]
-    public class SerializeField : Attribute
-    {
-    }
-
     public class WaitForSeconds
     {
         internal readonly float seconds;
