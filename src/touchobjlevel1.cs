@@ -23,8 +23,8 @@ public class touchobjlevel1 : MonoBehaviour
 		 transparent = Shader.Find("Standard");
 		holee.shader=transparent;
 		
-		GameObject SnowTruckxcvbxv = GameObject.FindGameObjectWithTag ("TakeSnow");
-		SnowTruckxcvbxv.gameObject.GetComponent<MeshRenderer> ().enabled = false;
+		GameObject SnowTruck = GameObject.FindGameObjectWithTag ("TakeSnow");
+		SnowTruck.gameObject.GetComponent<MeshRenderer> ().enabled = false;
 		}
 
 
@@ -54,13 +54,12 @@ public class touchobjlevel1 : MonoBehaviour
 				GameObject SnowTruck = GameObject.FindGameObjectWithTag ("TakeSnow");
 				SnowTruck.gameObject.GetComponent<MeshRenderer> ().enabled = true;
 
-				// Started by name, so renaming p breaks this without a compile error.
-				StartCoroutine ("p");
+				StartCoroutine ("StartRoller");
 		}
 	
 	}
 	
-	IEnumerator p()
+	IEnumerator StartRoller()
 	{
 		
 		yield return new WaitForSeconds(1f);
