@@ -13,8 +13,8 @@ public class SnowContainer : MonoBehaviour {
 				Debug.Log("ssssssssssss");
 				GameObject MainCamera1=GameObject.Find("MainCamera");
 				
-				GameOver gg=MainCamera1.GetComponent<GameOver>();
-				gg.gameover();
+				GameOver game=MainCamera1.GetComponent<GameOver>();
+				game.gameover();
 				
 				MainCamera1.GetComponent<PlayArea>().levelUpValueSet();
 				MainCamera1.GetComponent<SteeringWheel>().enabled=false;
@@ -39,8 +39,8 @@ public class SnowContainer : MonoBehaviour {
 			if( PlayerPrefs.GetInt("GameOver") == 123)
 			{	GameObject MainCamera1=GameObject.Find("MainCamera");
 				
-				GameOver gg=MainCamera1.GetComponent<GameOver>();
-				gg.gameover();
+				GameOver game=MainCamera1.GetComponent<GameOver>();
+				game.gameover();
 			
 				MainCamera1.GetComponent<PlayArea>().levelUpValueSet();
 				MainCamera1.GetComponent<SteeringWheel>().enabled=false;
@@ -92,8 +92,8 @@ public class SnowContainer : MonoBehaviour {
 			else{
 				GameObject MainCamera1=GameObject.Find("MainCamera");
 				
-				GameOver gg=MainCamera1.GetComponent<GameOver>();
-				gg.gameover();
+				GameOver game=MainCamera1.GetComponent<GameOver>();
+				game.gameover();
 					
 				
 				MainCamera1.GetComponent<PlayArea>().levelUpValueSet();

@@ -23,8 +23,8 @@ public class SnowPlowTruckHandle : MonoBehaviour {
 		{
 			other.gameObject.GetComponent<MeshRenderer>().enabled=false;
 			// Snow2 reveals Handle_3. The other snow tags reveal Handle_4 or Handle_1.
-			GameObject HA4=GameObject.FindGameObjectWithTag("Handle_3");
-			HA4.GetComponent<MeshRenderer>().enabled=true;
+			GameObject HA3=GameObject.FindGameObjectWithTag("Handle_3");
+			HA3.GetComponent<MeshRenderer>().enabled=true;
 			CameraFront();
 
 		}else if(other.gameObject.tag=="Snow3")
@@ -39,14 +39,14 @@ public class SnowPlowTruckHandle : MonoBehaviour {
 		{
 			// Snow4 and Snow5 reveal Handle_1 without calling CameraFront.
 			other.gameObject.GetComponent<MeshRenderer>().enabled=false;
-			GameObject HA4=GameObject.FindGameObjectWithTag("Handle_1");
-			HA4.GetComponent<MeshRenderer>().enabled=true;
+			GameObject HA1=GameObject.FindGameObjectWithTag("Handle_1");
+			HA1.GetComponent<MeshRenderer>().enabled=true;
 		}
 		else if(other.gameObject.tag=="Snow5")
 		{
 			other.gameObject.GetComponent<MeshRenderer>().enabled=false;
-			GameObject HA4=GameObject.FindGameObjectWithTag("Handle_1");
-			HA4.GetComponent<MeshRenderer>().enabled=true;
+			GameObject HA1=GameObject.FindGameObjectWithTag("Handle_1");
+			HA1.GetComponent<MeshRenderer>().enabled=true;
 		}
 		else if(other.gameObject.tag=="Snow6")
 		{
@@ -59,27 +59,27 @@ public class SnowPlowTruckHandle : MonoBehaviour {
 		{
 			// Enabling the collider, adding a Rigidbody and unparenting lets Handle_1 fall under
 			// physics instead of following the truck.
-			GameObject HA5=GameObject.FindGameObjectWithTag("Handle_1");
-			HA5.GetComponent<CapsuleCollider>().enabled=true;
-			HA5.AddComponent<Rigidbody>();
-			HA5.gameObject.transform.parent=null;
+			GameObject HA1=GameObject.FindGameObjectWithTag("Handle_1");
+			HA1.GetComponent<CapsuleCollider>().enabled=true;
+			HA1.AddComponent<Rigidbody>();
+			HA1.gameObject.transform.parent=null;
 
 
 		}
 		else if(other.gameObject.tag=="Handle_5")
 		{
-			GameObject HA4=GameObject.FindGameObjectWithTag("Handle_1");
-			HA4.GetComponent<CapsuleCollider>().enabled=true;
-			HA4.AddComponent<Rigidbody>();
-			HA4.gameObject.transform.parent=null;
+			GameObject HA1=GameObject.FindGameObjectWithTag("Handle_1");
+			HA1.GetComponent<CapsuleCollider>().enabled=true;
+			HA1.AddComponent<Rigidbody>();
+			HA1.gameObject.transform.parent=null;
 			
 		}
 		else if(other.gameObject.name=="hole (11)")
 		{
-			GameObject HA6=GameObject.FindGameObjectWithTag("Handle_1");
-			HA6.GetComponent<CapsuleCollider>().enabled=true;
-			HA6.AddComponent<Rigidbody>();
-			HA6.gameObject.transform.parent=null;
+			GameObject HA1=GameObject.FindGameObjectWithTag("Handle_1");
+			HA1.GetComponent<CapsuleCollider>().enabled=true;
+			HA1.AddComponent<Rigidbody>();
+			HA1.gameObject.transform.parent=null;
 
 		}
 	}
