@@ -88,8 +88,8 @@ using UnityEngine.UI;
                
                 LevelFailed.enabled = true;
                      LevelFailed.GetComponentInChildren<Animation>().Play("FAILED");
-                     GameObject foo = GameObject.Find("forSound");
-                     BGSound sn = foo.GetComponent<BGSound>();
+                     GameObject forSound = GameObject.Find("forSound");
+                     BGSound sn = forSound.GetComponent<BGSound>();
                      sn.CarEngineStop();
                      yield return new WaitForSeconds(0.5f);
                     GameObject go = GameObject.Find("Add");
@@ -123,8 +123,8 @@ using UnityEngine.UI;
             yield return new WaitForSeconds(1.5f);
             LevelFailed.enabled = true;
             LevelFailed.GetComponentInChildren<Animation>().Play("FAILED");
-            GameObject foo = GameObject.Find("forSound");
-            BGSound sn = foo.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sn = forSound.GetComponent<BGSound>();
             sn.CarEngineStop();
             yield return new WaitForSeconds(0.6f);
             GameObject go = GameObject.Find("Add");
@@ -206,15 +206,15 @@ using UnityEngine.UI;
             if (i != 1)
             {
 
-                GameObject foo = GameObject.Find("forSound");
-                BGSound sn = foo.GetComponent<BGSound>();
+                GameObject forSound = GameObject.Find("forSound");
+                BGSound sn = forSound.GetComponent<BGSound>();
                 sn.bgPlay();
                 sn.playAreaStop();
             }
             else
             {
-                GameObject foo = GameObject.Find("forSound");
-                BGSound sn = foo.GetComponent<BGSound>();
+                GameObject forSound = GameObject.Find("forSound");
+                BGSound sn = forSound.GetComponent<BGSound>();
                 sn.bgStop();
                 sn.playAreaStop();
             }
@@ -226,8 +226,8 @@ using UnityEngine.UI;
 
             if (i != 1)
             {
-                GameObject foo = GameObject.Find("forSound");
-                BGSound sn = foo.GetComponent<BGSound>();
+                GameObject forSound = GameObject.Find("forSound");
+                BGSound sn = forSound.GetComponent<BGSound>();
                 sn.BTEffect();
             }
 
@@ -363,8 +363,8 @@ using UnityEngine.UI;
             ClickSound();
             StopCoroutine("GoTimer");
             Pause.enabled = true;
-            GameObject foo = GameObject.Find("forSound");
-            BGSound sn = foo.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sn = forSound.GetComponent<BGSound>();
             sn.CarEngineStop();
         }
 
@@ -379,8 +379,8 @@ using UnityEngine.UI;
             int i = PlayerPrefs.GetInt("soundImage");
             if (i != 1)
             {
-                GameObject foo = GameObject.Find("forSound");
-                BGSound sn = foo.GetComponent<BGSound>();
+                GameObject forSound = GameObject.Find("forSound");
+                BGSound sn = forSound.GetComponent<BGSound>();
                 sn.CarEnginePlay();
             }
 
@@ -405,8 +405,8 @@ using UnityEngine.UI;
 
         public void SelectLevelClick()
         {
-            GameObject foo = GameObject.Find("forSound");
-            BGSound sn = foo.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sn = forSound.GetComponent<BGSound>();
             sn.CarEngineStop();
             sn.StopCarEngineSound();
             ClickSound();
@@ -429,8 +429,8 @@ using UnityEngine.UI;
 
         public void RetryClick()
         {
-            GameObject foo = GameObject.Find("forSound");
-            BGSound sn = foo.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sn = forSound.GetComponent<BGSound>();
             sn.CarEngineStop();
             ClickSound();
             LevelFailed.enabled = false;
@@ -448,8 +448,8 @@ using UnityEngine.UI;
 
         public void RestartClick()
         {
-            GameObject foo = GameObject.Find("forSound");
-            BGSound sn = foo.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sn = forSound.GetComponent<BGSound>();
             sn.CarEngineStop();
             ClickSound();
             Pause.enabled = false;
@@ -460,8 +460,8 @@ using UnityEngine.UI;
 
         public void NextLevelClick()
         {
-            GameObject foo = GameObject.Find("forSound");
-            BGSound sn = foo.GetComponent<BGSound>();
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sn = forSound.GetComponent<BGSound>();
             sn.CarEngineStop();
             ClickSound();
             LevelFailed.enabled = false;
@@ -504,8 +504,8 @@ using UnityEngine.UI;
                 int i = PlayerPrefs.GetInt("soundImage");
                 if (i != 1)
                 {
-                    GameObject foo = GameObject.Find("forSound");
-                    BGSound sn = foo.GetComponent<BGSound>();
+                    GameObject forSound = GameObject.Find("forSound");
+                    BGSound sn = forSound.GetComponent<BGSound>();
                     sn.StartCarEngineSound();
                     sn.CarEngineStop();
                 }
@@ -515,8 +515,8 @@ using UnityEngine.UI;
                 int i = PlayerPrefs.GetInt("soundImage");
                 if (i != 1)
                 {
-                    GameObject foo = GameObject.Find("forSound");
-                    BGSound sn = foo.GetComponent<BGSound>();
+                    GameObject forSound = GameObject.Find("forSound");
+                    BGSound sn = forSound.GetComponent<BGSound>();
                     sn.CarEnginePlay();
                     sn.StopCarEngineSound();
                 }
@@ -633,9 +633,9 @@ using UnityEngine.UI;
 
                 // Searches only inside this level's own root. "SnowRoad" meshes are shown again
                 // and "rock" pieces reset so a replay starts from a fresh road.
-                Transform[] test = LevelRB[PlayerPrefs.GetInt("ParkingPlace") - 1].GetComponentsInChildren<Transform>();
+                Transform[] pieces = LevelRB[PlayerPrefs.GetInt("ParkingPlace") - 1].GetComponentsInChildren<Transform>();
 
-                foreach (Transform item in test)
+                foreach (Transform item in pieces)
                 {
                     if (item.gameObject.name == "SnowRoad")
                     {
@@ -704,9 +704,9 @@ using UnityEngine.UI;
                 UserCar[(PlayerPrefs.GetInt("MySnowTruck"))].transform.position = new Vector3(1.916f, -3.766f, 57.93f);
                 UserCar[(PlayerPrefs.GetInt("MySnowTruck"))].transform.rotation = Quaternion.Euler(0, 210, 0);
 
-                Transform[] test = LevelRB[PlayerPrefs.GetInt("ParkingPlace") - 1].GetComponentsInChildren<Transform>();
+                Transform[] pieces = LevelRB[PlayerPrefs.GetInt("ParkingPlace") - 1].GetComponentsInChildren<Transform>();
 
-                foreach (Transform item in test)
+                foreach (Transform item in pieces)
                 {
                     if (item.gameObject.name == "SnowRoad")
                     {
@@ -740,9 +740,9 @@ using UnityEngine.UI;
                 UserCar[(PlayerPrefs.GetInt("MySnowTruck"))].transform.position = new Vector3(-1.44f, -3.725f, 52.11f);
                 UserCar[(PlayerPrefs.GetInt("MySnowTruck"))].transform.rotation = Quaternion.Euler(0, 160, 0);
 
-                Transform[] test = LevelRB[PlayerPrefs.GetInt("ParkingPlace") - 1].GetComponentsInChildren<Transform>();
+                Transform[] pieces = LevelRB[PlayerPrefs.GetInt("ParkingPlace") - 1].GetComponentsInChildren<Transform>();
 
-                foreach (Transform item in test)
+                foreach (Transform item in pieces)
                 {
                     if (item.gameObject.name == "SnowRoad")
                     {
@@ -776,9 +776,9 @@ using UnityEngine.UI;
                 UserCar[(PlayerPrefs.GetInt("MySnowTruck"))].transform.position = new Vector3(34.2f, -2.42f, 11.6f);
                 UserCar[(PlayerPrefs.GetInt("MySnowTruck"))].transform.rotation = Quaternion.Euler(0, 130, 0);
 
-                Transform[] test = LevelRB[PlayerPrefs.GetInt("ParkingPlace") - 1].GetComponentsInChildren<Transform>();
+                Transform[] pieces = LevelRB[PlayerPrefs.GetInt("ParkingPlace") - 1].GetComponentsInChildren<Transform>();
 
-                foreach (Transform item in test)
+                foreach (Transform item in pieces)
                 {
                     if (item.gameObject.name == "SnowRoad")
                     {
@@ -829,9 +829,9 @@ using UnityEngine.UI;
                     slider.gameObject.SetActive(false);
                 }
 
-                Transform[] test = LevelRB[PlayerPrefs.GetInt("ParkingPlace") - 1].GetComponentsInChildren<Transform>();
+                Transform[] pieces = LevelRB[PlayerPrefs.GetInt("ParkingPlace") - 1].GetComponentsInChildren<Transform>();
 
-                foreach (Transform item in test)
+                foreach (Transform item in pieces)
                 {
                     if (item.gameObject.name == "SnowRoad")
                     {
@@ -866,9 +866,9 @@ using UnityEngine.UI;
                 }
 
 
-                Transform[] test = LevelRB[PlayerPrefs.GetInt("ParkingPlace") - 1].GetComponentsInChildren<Transform>();
+                Transform[] pieces = LevelRB[PlayerPrefs.GetInt("ParkingPlace") - 1].GetComponentsInChildren<Transform>();
 
-                foreach (Transform item in test)
+                foreach (Transform item in pieces)
                 {
                     if (item.gameObject.name == "SnowRoad")
                     {
@@ -955,9 +955,9 @@ using UnityEngine.UI;
                 UserCar[(PlayerPrefs.GetInt("MySnowTruck"))].transform.rotation = Quaternion.Euler(0, 50, 0);
 
 
-                Transform[] test = LevelRB[PlayerPrefs.GetInt("ParkingPlace") - 1].GetComponentsInChildren<Transform>();
+                Transform[] pieces = LevelRB[PlayerPrefs.GetInt("ParkingPlace") - 1].GetComponentsInChildren<Transform>();
 
-                foreach (Transform item in test)
+                foreach (Transform item in pieces)
                 {
                     if (item.gameObject.name == "SnowRoad")
                     {
@@ -1028,9 +1028,9 @@ using UnityEngine.UI;
                     slider.gameObject.SetActive(false);
                 }
 
-                Transform[] test = LevelRB[PlayerPrefs.GetInt("ParkingPlace") - 1].GetComponentsInChildren<Transform>();
+                Transform[] pieces = LevelRB[PlayerPrefs.GetInt("ParkingPlace") - 1].GetComponentsInChildren<Transform>();
 
-                foreach (Transform item in test)
+                foreach (Transform item in pieces)
                 {
                     if (item.gameObject.name == "SnowRoad")
                     {
@@ -1071,9 +1071,9 @@ using UnityEngine.UI;
 
             // Engine pitch is scaled to the selected vehicle's top speed, so this must run after
             // MySnowTruck is set.
-            GameObject foo1 = GameObject.Find("forSound");
-            BGSound sn1 = foo1.GetComponent<BGSound>();
-            sn1.MAXSPEED = UserCar[(PlayerPrefs.GetInt("MySnowTruck"))].GetComponent<CarDriver>().topSpeed;
+            GameObject forSound = GameObject.Find("forSound");
+            BGSound sn = forSound.GetComponent<BGSound>();
+            sn.MAXSPEED = UserCar[(PlayerPrefs.GetInt("MySnowTruck"))].GetComponent<CarDriver>().topSpeed;
         
 
 
@@ -1107,50 +1107,50 @@ using UnityEngine.UI;
             // level 4, though both use Handle_3.
             if (PlayerPrefs.GetInt("ParkingPlace") == 2)
             {
-                GameObject test = GameObject.FindGameObjectWithTag("Handle_3");
-                test.GetComponent<MeshRenderer>().enabled = true;
+                GameObject handle3 = GameObject.FindGameObjectWithTag("Handle_3");
+                handle3.GetComponent<MeshRenderer>().enabled = true;
 
-                test.GetComponent<SnowPos>().Reset();
+                handle3.GetComponent<SnowPos>().Reset();
             }
             if (PlayerPrefs.GetInt("ParkingPlace") == 14)
             {
-                GameObject test1 = GameObject.FindGameObjectWithTag("Handle_4");
-                test1.GetComponent<MeshRenderer>().enabled = false;
+                GameObject handle4 = GameObject.FindGameObjectWithTag("Handle_4");
+                handle4.GetComponent<MeshRenderer>().enabled = false;
 
-                test1.GetComponent<SnowPos>().Reset();
+                handle4.GetComponent<SnowPos>().Reset();
             }
             if (PlayerPrefs.GetInt("ParkingPlace") == 4)
             {
-                GameObject test = GameObject.FindGameObjectWithTag("Handle_3");
-                test.GetComponent<MeshRenderer>().enabled = false;
+                GameObject handle3 = GameObject.FindGameObjectWithTag("Handle_3");
+                handle3.GetComponent<MeshRenderer>().enabled = false;
 
-                test.GetComponent<SnowPos>().Reset();
+                handle3.GetComponent<SnowPos>().Reset();
             }
 
             if (PlayerPrefs.GetInt("ParkingPlace") == 7)
             {
-                GameObject test11 = GameObject.FindGameObjectWithTag("Handle_5");
-                test11.GetComponent<MeshRenderer>().enabled = true;
-                test11.GetComponent<CapsuleCollider>().enabled = false;
+                GameObject handle5 = GameObject.FindGameObjectWithTag("Handle_5");
+                handle5.GetComponent<MeshRenderer>().enabled = true;
+                handle5.GetComponent<CapsuleCollider>().enabled = false;
 
-                test11.GetComponent<SnowPos>().Reset();
+                handle5.GetComponent<SnowPos>().Reset();
             }
 
             // Level 9 also places vehicle 4 as a parked, driverless loader, turns off its handle
             // collider and gives it a SnowContainer so the excavator has a source of clay.
             if (PlayerPrefs.GetInt("ParkingPlace") == 9)
             {
-                GameObject test1 = GameObject.FindGameObjectWithTag("Handle_4");
-                test1.GetComponent<MeshRenderer>().enabled = true;
+                GameObject handle4 = GameObject.FindGameObjectWithTag("Handle_4");
+                handle4.GetComponent<MeshRenderer>().enabled = true;
 
-                test1.GetComponent<SnowPos>().Reset();
+                handle4.GetComponent<SnowPos>().Reset();
 
                 UserCar[4].SetActive(true);
-                GameObject test2 = GameObject.FindGameObjectWithTag("Handle_5");
-                test2.GetComponent<MeshRenderer>().enabled = false;
-                test2.GetComponent<CapsuleCollider>().enabled = false;
+                GameObject handle5 = GameObject.FindGameObjectWithTag("Handle_5");
+                handle5.GetComponent<MeshRenderer>().enabled = false;
+                handle5.GetComponent<CapsuleCollider>().enabled = false;
 
-                test2.GetComponent<SnowPos>().Reset();
+                handle5.GetComponent<SnowPos>().Reset();
 
 
                 UserCar[4].transform.position = new Vector3(-20.943f, -2.594f, -3.407f);
@@ -1168,11 +1168,11 @@ using UnityEngine.UI;
             if (PlayerPrefs.GetInt("ParkingPlace") == 11)
             {
 
-                GameObject test = GameObject.FindGameObjectWithTag("Handle_1");
-                test.GetComponent<MeshRenderer>().enabled = false;
-                test.GetComponent<CapsuleCollider>().enabled = false;
+                GameObject handle1 = GameObject.FindGameObjectWithTag("Handle_1");
+                handle1.GetComponent<MeshRenderer>().enabled = false;
+                handle1.GetComponent<CapsuleCollider>().enabled = false;
 
-                test.GetComponent<SnowPos>().Reset();
+                handle1.GetComponent<SnowPos>().Reset();
             }
 
             // Time is frozen last, after all setup, so nothing moves until TaskCancelClick sets it
