@@ -14,10 +14,6 @@ public class CarDriver : MonoBehaviour
     public float decellarationSpeed = 30.0f;
     public bool leftCheckB;
     public bool rightCheckB;
-    /// <summary>
-    /// Only read in controller mode 0, where it is overwritten from currentsteer before use.
-    /// </summary>
-    float currentsteer1 = 0.02F;
     WheelHit WheelHitRL;
     WheelHit WheelHitRR;
     WheelHit WheelHitFL;
@@ -214,9 +210,9 @@ public class CarDriver : MonoBehaviour
                     FrontRightWheel.brakeTorque = 0f;
 
                     RearLeftWheel.motorTorque = revMaxTroque * -1;
-                    RearRightWheel.motorTorque = revMaxTroque * -1; ;
-                    FrontLeftWheel.motorTorque = revMaxTroque * -1; ;
-                    FrontRightWheel.motorTorque = revMaxTroque * -1; ;
+                    RearRightWheel.motorTorque = revMaxTroque * -1;
+                    FrontLeftWheel.motorTorque = revMaxTroque * -1;
+                    FrontRightWheel.motorTorque = revMaxTroque * -1;
 
                     // Mirror of the forward push: back along the local right axis.
                     rb.AddForce(transform.right * (revMaxTroque * -1));
@@ -256,11 +252,11 @@ public class CarDriver : MonoBehaviour
 
         // Controller mode read every frame: 2 = buttons or arrows, 1 = tilt, 0 = steering wheel.
         // Any other value leaves the steer angle unchanged.
-        int b = PlayerPrefs.GetInt("Controller");
+        int controller = PlayerPrefs.GetInt("Controller");
 
 
 
-        if (b == 2)
+        if (controller == 2)
         {
 
 
@@ -294,17 +290,16 @@ public class CarDriver : MonoBehaviour
                 FrontRightWheel.steerAngle = 0f;
             }
         }
-        else if (b == 1)
+        else if (controller == 1)
         {
-            float temp = Input.acceleration.x;
             // The wheels take last frame's value and currentsteer is updated after, so tilt
             // steering lags one frame. Tilt x of 0.5 with tiltangle 50 gives 25 degrees.
             FrontLeftWheel.steerAngle = currentsteer;
             FrontRightWheel.steerAngle = currentsteer;
-            currentsteer = temp * tiltangle;
+            currentsteer = Input.acceleration.x * tiltangle;
 
         }
-        else if (b == 0)
+        else if (controller == 0)
         {
       
             if (leftCheck)
@@ -315,18 +310,16 @@ public class CarDriver : MonoBehaviour
 
                 // In wheel mode currentsteer is written from outside this class; here it is only
                 // copied to the wheels, and cleared when neither side is held.
-                currentsteer1 = currentsteer;
-                FrontLeftWheel.steerAngle = currentsteer1;
-                FrontRightWheel.steerAngle = currentsteer1;
+                FrontLeftWheel.steerAngle = currentsteer;
+                FrontRightWheel.steerAngle = currentsteer;
             }
             else if (rightCheck)
             {
 
                 speedFactor = GetComponent<Rigidbody>().velocity.magnitude / topSpeed;
                
-                currentsteer1 = currentsteer;
-                FrontLeftWheel.steerAngle = currentsteer1;
-                FrontRightWheel.steerAngle = currentsteer1;
+                FrontLeftWheel.steerAngle = currentsteer;
+                FrontRightWheel.steerAngle = currentsteer;
 
             }
             else
@@ -574,12 +567,12 @@ public class CarDriver : MonoBehaviour
                     else if (PlayerPrefs.GetInt("ParkingPlace") == 9)
                     {
 
-                        GameObject go12 = GameObject.Find("MainCamera");
-                        PlayArea play12 = go12.GetComponent<PlayArea>();
+                        GameObject mainCamera = GameObject.Find("MainCamera");
+                        PlayArea play = mainCamera.GetComponent<PlayArea>();
 
-                        play12.Jscript.angle = 90;
-                        play12.GetComponent<BodyRotation>().RotationSlider[5].gameObject.SetActive(true);
-                        play12.GetComponent<BodyRotation>().RotationSlider[6].gameObject.SetActive(true);
+                        play.Jscript.angle = 90;
+                        play.GetComponent<BodyRotation>().RotationSlider[5].gameObject.SetActive(true);
+                        play.GetComponent<BodyRotation>().RotationSlider[6].gameObject.SetActive(true);
                         GameObject go = GameObject.FindGameObjectWithTag("Handle_4");
                         go.GetComponent<CapsuleCollider>().enabled = true;
                         // Adding a Rigidbody and unparenting lets the handle fall free from the
@@ -604,19 +597,19 @@ public class CarDriver : MonoBehaviour
                         transform.position = new Vector3(1.713f, -3.673f, 57.209f);
                         transform.rotation = Quaternion.Euler(0, 30, 0);
 
-                        GameObject go12 = GameObject.Find("MainCamera");
-                        PlayArea play12 = go12.GetComponent<PlayArea>();
+                        GameObject mainCamera = GameObject.Find("MainCamera");
+                        PlayArea play = mainCamera.GetComponent<PlayArea>();
 
-                        play12.Jscript.angle = 135;
-                        play12.Jscript.distance = 1.8f;
+                        play.Jscript.angle = 135;
+                        play.Jscript.distance = 1.8f;
 
-                        play12.GetComponent<BodyRotation>().RotationSlider[0].gameObject.SetActive(true);
-                        play12.GetComponent<BodyRotation>().RotationSlider[1].gameObject.SetActive(true);
-                        play12.GetComponent<BodyRotation>().RotationSlider[2].gameObject.SetActive(true);
-                        play12.GetComponent<BodyRotation>().RotationSlider[3].gameObject.SetActive(true);
-                        play12.SteeringB.enabled = false;
-                        play12.AccB.enabled = false;
-                        play12.BrakeB.enabled = false;
+                        play.GetComponent<BodyRotation>().RotationSlider[0].gameObject.SetActive(true);
+                        play.GetComponent<BodyRotation>().RotationSlider[1].gameObject.SetActive(true);
+                        play.GetComponent<BodyRotation>().RotationSlider[2].gameObject.SetActive(true);
+                        play.GetComponent<BodyRotation>().RotationSlider[3].gameObject.SetActive(true);
+                        play.SteeringB.enabled = false;
+                        play.AccB.enabled = false;
+                        play.BrakeB.enabled = false;
                         this.ParkPlace = false;
 
                     }
@@ -634,10 +627,10 @@ public class CarDriver : MonoBehaviour
                         go.GetComponent<CapsuleCollider>().enabled = true;
                         go.gameObject.transform.parent = null;
                         go.AddComponent<Rigidbody>();
-                        GameObject go12 = GameObject.Find("MainCamera");
-                        PlayArea play12 = go12.GetComponent<PlayArea>();
+                        GameObject mainCamera = GameObject.Find("MainCamera");
+                        PlayArea play = mainCamera.GetComponent<PlayArea>();
 
-                        play12.Jscript.angle = 90;
+                        play.Jscript.angle = 90;
                         this.ParkPlace = false;
                     }
                     else if (PlayerPrefs.GetInt("ParkingPlace") == 15)
@@ -656,14 +649,14 @@ public class CarDriver : MonoBehaviour
             } 
             else if ( WheelHitFL.collider.gameObject.tag == "TakeSnow" && WheelHitFR.collider.gameObject.tag == "TakeSnow" && WheelHitRL.collider.gameObject.tag == "TakeSnow" && WheelHitRR.collider.gameObject.tag == "TakeSnow" &&  TakeSnow == true)
             {
-                GameObject go1 = GameObject.Find("MainCamera");
-                PlayArea play1 = go1.GetComponent<PlayArea>();
+                GameObject mainCamera = GameObject.Find("MainCamera");
+                PlayArea play = mainCamera.GetComponent<PlayArea>();
 
-                play1.Jscript.angle = 90;
+                play.Jscript.angle = 90;
                 if (PlayerPrefs.GetInt("ParkingPlace") == 14)
                 {
-                    play1.GetComponent<BodyRotation>().RotationSlider[5].gameObject.SetActive(true);
-                    play1.GetComponent<BodyRotation>().RotationSlider[6].gameObject.SetActive(true);
+                    play.GetComponent<BodyRotation>().RotationSlider[5].gameObject.SetActive(true);
+                    play.GetComponent<BodyRotation>().RotationSlider[6].gameObject.SetActive(true);
 
                     this.TakeSnow = false;
 
@@ -673,7 +666,7 @@ public class CarDriver : MonoBehaviour
                 {
 
                    
-                    play1.GetComponent<BodyRotation>().RotationSlider[4].gameObject.SetActive(true);
+                    play.GetComponent<BodyRotation>().RotationSlider[4].gameObject.SetActive(true);
 
                     this.TakeSnow = false;
 
@@ -684,7 +677,7 @@ public class CarDriver : MonoBehaviour
                     transform.position = new Vector3(-2.697f, -3.372f, 24.073f);
                     transform.rotation = Quaternion.Euler(0, 130, 0);
 
-                    play1.GetComponent<BodyRotation>().RotationSlider[4].gameObject.SetActive(true);
+                    play.GetComponent<BodyRotation>().RotationSlider[4].gameObject.SetActive(true);
 
                     this.TakeSnow = false;
                 }
@@ -693,13 +686,13 @@ public class CarDriver : MonoBehaviour
                     transform.position = new Vector3(-2.675f, -2.314f, -7.318f);
                     transform.rotation = Quaternion.Euler(0, 305, 0);
 
-                    play1.GetComponent<BodyRotation>().RotationSlider[7].gameObject.SetActive(true);
-                    play1.GetComponent<BodyRotation>().RotationSlider[8].gameObject.SetActive(true);
+                    play.GetComponent<BodyRotation>().RotationSlider[7].gameObject.SetActive(true);
+                    play.GetComponent<BodyRotation>().RotationSlider[8].gameObject.SetActive(true);
                     GameObject go = GameObject.FindGameObjectWithTag("Handle_5");
                     go.GetComponent<CapsuleCollider>().enabled = true;
                     go.gameObject.transform.parent = null;
                     go.AddComponent<Rigidbody>();
-                    play1.Jscript.distance = 1.2f;
+                    play.Jscript.distance = 1.2f;
                     this.TakeSnow = false;
                   
                 }
@@ -713,7 +706,7 @@ public class CarDriver : MonoBehaviour
                     this.rollar = 1;
                     this.TakeSnow = false;
 
-                    play1.Jscript.angle = 0;
+                    play.Jscript.angle = 0;
 
 
                 }
@@ -723,7 +716,7 @@ public class CarDriver : MonoBehaviour
 
                     this.rollar = 1;
                     this.TakeSnow = false;
-                    play1.Jscript.angle = 0;
+                    play.Jscript.angle = 0;
 
 
                 }
@@ -734,7 +727,7 @@ public class CarDriver : MonoBehaviour
                     WheelHitFL.collider.gameObject.GetComponent<BoxCollider>().enabled = false;
                     this.rollar = 1;
                     this.TakeSnow = false;
-                    play1.Jscript.angle = 0;
+                    play.Jscript.angle = 0;
                 }
                 else if (PlayerPrefs.GetInt("ParkingPlace") == 10)
                 {
@@ -743,7 +736,7 @@ public class CarDriver : MonoBehaviour
                     WheelHitFL.collider.gameObject.GetComponent<BoxCollider>().enabled = false;
                     this.rollar = 1;
                     this.TakeSnow = false;
-                    play1.Jscript.angle = 0;
+                    play.Jscript.angle = 0;
                 }
                 else if (PlayerPrefs.GetInt("ParkingPlace") == 12)
                 {
@@ -752,7 +745,7 @@ public class CarDriver : MonoBehaviour
                     WheelHitFL.collider.gameObject.GetComponent<BoxCollider>().enabled = false;
                     this.rollar = 1;
                     this.TakeSnow = false;
-                    play1.Jscript.angle = 0;
+                    play.Jscript.angle = 0;
                 }
                 else if (PlayerPrefs.GetInt("ParkingPlace") == 15)
                 {
@@ -761,7 +754,7 @@ public class CarDriver : MonoBehaviour
                     WheelHitFL.collider.gameObject.GetComponent<BoxCollider>().enabled = false;
                     this.rollar = 1;
                     this.TakeSnow = false;
-                    play1.Jscript.angle = 0;
+                    play.Jscript.angle = 0;
                 }
             }
         }
