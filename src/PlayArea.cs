@@ -596,8 +596,7 @@ using UnityEngine.UI;
                 // Puts the shared hole material back to its original texture with the Standard
                 // shader, in case the last round changed it.
                 holee.mainTexture = abcoriganal;
-                transparent = Shader.Find("Standard");
-                holee.shader = transparent;
+                holee.shader = Shader.Find("Standard");
 
 
                 // The hole objects are found by their exact scene names. Renaming one in the scene
@@ -658,8 +657,7 @@ using UnityEngine.UI;
             {
 
                 holee.mainTexture = abcoriganal;
-                transparent = Shader.Find("Standard");
-                holee.shader = transparent;
+                holee.shader = Shader.Find("Standard");
 
 
 
@@ -724,8 +722,7 @@ using UnityEngine.UI;
             if (PlayerPrefs.GetInt("ParkingPlace") == 4)
             {
                 holee.mainTexture = abcoriganal;
-                transparent = Shader.Find("Standard");
-                holee.shader = transparent;
+                holee.shader = Shader.Find("Standard");
 
                 TimeS = 140;
                 ScoreL = 280;
@@ -816,8 +813,7 @@ using UnityEngine.UI;
             if (PlayerPrefs.GetInt("ParkingPlace") == 7)
             {
                 holee.mainTexture = abcoriganal;
-                transparent = Shader.Find("Standard");
-                holee.shader = transparent;
+                holee.shader = Shader.Find("Standard");
 
                 TimeS = 135;
                 ScoreL = 270;
@@ -887,8 +883,7 @@ using UnityEngine.UI;
             if (PlayerPrefs.GetInt("ParkingPlace") == 9)
             {
                 holee.mainTexture = abcoriganal;
-                transparent = Shader.Find("Standard");
-                holee.shader = transparent;
+                holee.shader = Shader.Find("Standard");
                 TimeS = 115;
                 ScoreL = 230;
                 GetComponent<GameOver>().starscore = 130;
@@ -933,8 +928,7 @@ using UnityEngine.UI;
             if (PlayerPrefs.GetInt("ParkingPlace") == 11)
             {
                 holee.mainTexture = abcoriganal;
-                transparent = Shader.Find("Standard");
-                holee.shader = transparent;
+                holee.shader = Shader.Find("Standard");
                 GameObject hole = GameObject.Find("hole (11)");
                 hole.gameObject.GetComponent<MeshRenderer>().enabled = true;
                 hole.gameObject.GetComponent<BoxCollider>().enabled = true;
@@ -1015,8 +1009,7 @@ using UnityEngine.UI;
             if (PlayerPrefs.GetInt("ParkingPlace") == 14)
             {
                 holee.mainTexture = abcoriganal;
-                transparent = Shader.Find("Standard");
-                holee.shader = transparent;
+                holee.shader = Shader.Find("Standard");
 
                 TimeS = 150;
                 ScoreL = 300;
@@ -1518,6 +1511,5 @@ using UnityEngine.UI;
 
         public Material holee;
         public Texture abcoriganal;
-        Shader transparent;
 
     }

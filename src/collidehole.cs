@@ -5,7 +5,6 @@ public class collidehole : MonoBehaviour
 	public Material holee;
 	public Texture  abc;
 	public Texture  abcoriganal;
-	private Shader transparent ;
 	/// <summary>
 	/// holee is a material asset shared by every renderer using it, so its original texture is put
 	/// back at start.
@@ -25,8 +24,7 @@ public class collidehole : MonoBehaviour
 			
 			holee.mainTexture=abc;
 			// Shader.Find only locates shaders included in the build.
-			transparent=Shader.Find("Unlit/Texture");
-			holee.shader=transparent;
+			holee.shader=Shader.Find("Unlit/Texture");
 			// ParkingPlace picks which truck's CarDriver.over runs. Other levels only change the
 			// texture.
 			if(PlayerPrefs.GetInt("ParkingPlace")==7){

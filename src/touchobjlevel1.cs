@@ -12,7 +12,6 @@ public class touchobjlevel1 : MonoBehaviour
 			public Texture abcoriganal;
 		
 		
-	 Shader transparent;
 	// Use this for initialization
 	void Start ()
 	{
@@ -20,8 +19,7 @@ public class touchobjlevel1 : MonoBehaviour
 				// Restore the original look, since the trigger below changes this same material.
 				holee.mainTexture = abcoriganal;
 		
-		 transparent = Shader.Find("Standard");
-		holee.shader=transparent;
+		 holee.shader=Shader.Find("Standard");
 		
 		GameObject SnowTruck = GameObject.FindGameObjectWithTag ("TakeSnow");
 		SnowTruck.gameObject.GetComponent<MeshRenderer> ().enabled = false;
@@ -42,8 +40,7 @@ public class touchobjlevel1 : MonoBehaviour
 				
 				holee.mainTexture = aa;
 		
-				 transparent = Shader.Find("Unlit/Texture");
-				holee.shader=transparent;
+				 holee.shader=Shader.Find("Unlit/Texture");
 			
 			
 			
