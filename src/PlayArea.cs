@@ -252,7 +252,7 @@ using UnityEngine.UI;
             {
                 // The stored star count is used directly as an index into starT, so starT needs
                 // one texture for every value GameOver can save, including 0 for no stars.
-                int k = PlayerPrefs.GetInt("StarScore" + ((j + 1) ));
+                int k = PlayerPrefs.GetInt("StarScore" + (j + 1));
                 StarsC[j].texture = starT[k];
             }
 
@@ -273,8 +273,8 @@ using UnityEngine.UI;
             {
                 // LowestTime is stored in whole seconds and shown as mm:ss. For example, 125 is
                 // shown as "02:05".
-                int k = PlayerPrefs.GetInt("LowestTime" + ((j + 1))) / 60;
-                int l = PlayerPrefs.GetInt("LowestTime" + ((j + 1))) % 60;
+                int k = PlayerPrefs.GetInt("LowestTime" + (j + 1)) / 60;
+                int l = PlayerPrefs.GetInt("LowestTime" + (j + 1)) % 60;
 
                 LowestTime[j].text = k.ToString("00") + ":" + l.ToString("00");
             }

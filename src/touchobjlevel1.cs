@@ -74,7 +74,7 @@ public class touchobjlevel1 : MonoBehaviour
 		
 		
 		
-				center.UserCar [ PlayerPrefs.GetInt ("MySnowTruck")].transform.position = (new Vector3 (-0.668f, -3.597f, 30.098f));
+				center.UserCar [ PlayerPrefs.GetInt ("MySnowTruck")].transform.position = new Vector3 (-0.668f, -3.597f, 30.098f);
 		
 				center.UserCar [ PlayerPrefs.GetInt ("MySnowTruck")].transform.rotation = Quaternion.Euler (0f, 250f, 0f);
 				center.UserCar [ PlayerPrefs.GetInt ("MySnowTruck")].GetComponent<CarDriver> ().rev = 3;
