@@ -65,13 +65,13 @@ public class EventTriggerSetUp : MonoBehaviour
 
         // Each call adds a new pair of entries, so calling StartMethod twice makes every press
         // fire twice.
-        InitEventsSystem();
-        InitEventsSystem1();
+        InitAcceleratorEvents();
+        InitBrakeEvents();
 
     }
 
 
-    private void InitEventsSystem()
+    private void InitAcceleratorEvents()
     {
 
 
@@ -104,7 +104,7 @@ public class EventTriggerSetUp : MonoBehaviour
             trigger.triggers.Add(entry);
         
     }
-    private void InitEventsSystem1()
+    private void InitBrakeEvents()
     {
 
 
